@@ -5,7 +5,6 @@ using GALREVAN.NewsMng.Business.Models;
 using GALREVAN.UrlMng.Business;
 using GALREVAN.UrlMng.Entities;
 using Microsoft.Extensions.Options;
-using GALREVAN.Framework.Common.Configurations;
 
 namespace GALREVAN.PortalMng.Business
 {

@@ -1,7 +1,5 @@
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using GALREVAN.Dictionary.Business;
-using GALREVAN.Dictionary.Entities;
 using GALREVAN.Framework.MvcModules;
 
 namespace GALREVAN.PortalMng.Business.Models
