@@ -212,10 +212,10 @@ public class PortalArticleService : IPortalArticleService
     /// <returns></returns>
     public virtual async Task<IEnumerable<ArticleResponseModel>> GetArticlesAsync(Guid applicationId, PublishedArticleQueryModel queryModel)
     {
-        // Unlike the count methods, IsPublish is not set here, so the publish filter is left to
-        // the article service defaults.
+        // As in the count methods, only published articles are listed.
         var articleQueryModel = new ArticleQueryModel
         {
+            IsPublish = true,
             PageSize = queryModel.PageSize,
             CurrentPage = queryModel.CurrentPage,
             CategoryCodes = queryModel.CategoryCodes,
@@ -242,6 +242,7 @@ public class PortalArticleService : IPortalArticleService
         // Same mapping as GetArticlesAsync, but the paging metadata is kept for the caller.
         var articleQueryModel = new ArticleQueryModel
         {
+            IsPublish = true,
             PageSize = queryModel.PageSize,
             CurrentPage = queryModel.CurrentPage,
             CategoryCodes = queryModel.CategoryCodes,
