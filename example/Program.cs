@@ -106,7 +106,7 @@ navigationService.Add(app, new NavigationEntity { Name = "Liên hệ", Type = "f
 IPortalNavigationService[] navigations = { new GALREVAN.PortalMng.Business.PortalNavigationService(navigationService), new GALREVAN.PortalMng.Business.Portal.PortalNavigationService(navigationService) };
 foreach (var navigation in navigations)
 {
-    Console.WriteLine($"J9 {navigation.GetType().Namespace,-32} main: " + string.Join(", ", (await navigation.GetNavigationsAsync(app, "main")).Select(x => x.Name)));
+    Console.WriteLine($"J9 {navigation.GetType().FullName} main: " + string.Join(", ", (await navigation.GetNavigationsAsync(app, "main")).Select(x => x.Name)));
 }
 var pastDay = new DateTime(2019, 6, 1);
 Console.WriteLine("J9 on 2019-06-01 main: " + string.Join(", ", (await navigations[0].GetNavigationsAsync(app, "main", pastDay, pastDay)).Select(x => x.Name)));
@@ -114,7 +114,7 @@ Console.WriteLine("J9 on 2019-06-01 main: " + string.Join(", ", (await navigatio
 // J10: category lookups.
 var portalCategoryService = new PortalCategoryService(relations, categoryService);
 Console.WriteLine("J10 find:     " + (await portalCategoryService.FindCategoryAsync(app, sport.Id)).Title);
-Console.WriteLine("J10 published:" + string.Join(",", (await portalCategoryService.GetPublishedCategoriesAsync(app, new CategoryQueryModel { CurrentPage = 1, PageSize = 10 })).Content.Select(x => " " + x.Title)));
+Console.WriteLine("J10 published: " + string.Join(", ", (await portalCategoryService.GetPublishedCategoriesAsync(app, new CategoryQueryModel { CurrentPage = 1, PageSize = 10 })).Content.Select(x => x.Title)));
 Console.WriteLine("J10 children: " + string.Join(", ", (await portalCategoryService.GetSubCategoryAsync(app, newsCategory.Id)).Select(x => x.Title)));
 Console.WriteLine("J10 by article: " + string.Join(", ", (await portalCategoryService.GetCategoriesByArticleAsync(app, shared.Id, new ArticleObjectRelationQueryModel())).Select(x => x.Title)));
 
