@@ -48,9 +48,9 @@ namespace GALREVAN.PortalMng.Business.Models
         public string? ImageUrl { get; set; }
         public int? Order { get; set; }
         /// <summary>
-        /// StringLength here sits on a list, not a string, so it does not cap the number of labels.
+        /// At most 50 labels.
         /// </summary>
-        [StringLength(50)]
+        [MaxLength(50)]
         public List<LabelsObj>? LabelsObjs { get; set; }
     }
     /// <summary>
