@@ -34,7 +34,7 @@ namespace GALREVAN.PortalMng.Business
 
             }
             else
-            if (baseObject is ITitleEntity && !string.IsNullOrEmpty(baseObject.Title) && baseObject is ITitleEntity && !string.IsNullOrEmpty(baseObject.Title))
+            if (baseObject is ITitleEntity && !string.IsNullOrEmpty(baseObject.Title))
             {
                 temp = Utils.ConvertToUrl(NewsHelper.StripHtml(baseObject.Title)).ToLower();
             }

@@ -28,13 +28,13 @@ namespace GALREVAN.PortalMng.Business
             }
             else
             {
-                if (baseObject is ITitleEntity && !string.IsNullOrEmpty(baseObject.Title) && baseObject is ITitleEntity && !string.IsNullOrEmpty(baseObject.Title))
+                if (baseObject is ITitleEntity && !string.IsNullOrEmpty(baseObject.Title))
                 {
                     temp = Utils.ConvertToUrl(NewsHelper.StripHtml(baseObject.Title)).ToLower();
                 }
                 // This runs after the title branch, so when both are set the code replaces the
                 // title-based path.
-                if (baseObject is ICodeEntity && !string.IsNullOrEmpty(baseObject.Code) && baseObject is ICodeEntity && !string.IsNullOrEmpty(baseObject.Code))
+                if (baseObject is ICodeEntity && !string.IsNullOrEmpty(baseObject.Code))
                 {
                     temp = Utils.ConvertToUrl(NewsHelper.StripHtml(baseObject.Code)).ToLower();
                 }
