@@ -24,26 +24,26 @@ namespace GALREVAN.PortalMng.Business
         public override string GenerateUri(string objectType, ArticleBaseModel baseObject)
         {
 
-            string temp = string.Empty;
+            string uri = string.Empty;
 
             // A set SeoUri wins over the title; it is only lowercased and never passed through
             // ConvertToUrl.
             if (!string.IsNullOrEmpty(baseObject.SeoUri))
             {
-                temp = baseObject.SeoUri.ToLower();
+                uri = baseObject.SeoUri.ToLower();
 
             }
             else
             if (baseObject is ITitleEntity && !string.IsNullOrEmpty(baseObject.Title))
             {
-                temp = Utils.ConvertToUrl(NewsHelper.StripHtml(baseObject.Title)).ToLower();
+                uri = Utils.ConvertToUrl(NewsHelper.StripHtml(baseObject.Title)).ToLower();
             }
 
-            // With no SeoUri and no title, temp is empty, so the result is just "/" plus the
+            // With no SeoUri and no title, uri is empty, so the result is just "/" plus the
             // extension, e.g. "/.html".
-            if (!temp.StartsWith("/"))
+            if (!uri.StartsWith("/"))
             {
-                temp = "/" + temp;
+                uri = "/" + uri;
             }
 
             var extension = _configuration["ApplicationIntegrationSettings:DefaultSetting:ApplicationSettings:UriExtension"];
@@ -54,12 +54,12 @@ namespace GALREVAN.PortalMng.Business
 
             // The extension is not added again if present, so "/news.html" stays as is and "/news"
             // becomes "/news.html".
-            if (!temp.EndsWith("." + extension))
+            if (!uri.EndsWith("." + extension))
             {
-                temp = temp + "." + extension;
+                uri = uri + "." + extension;
             }
 
-            return temp;
+            return uri;
         }
     }
 }

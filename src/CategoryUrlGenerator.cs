@@ -19,32 +19,32 @@ namespace GALREVAN.PortalMng.Business
         }
         public override string GenerateUri(string objectType, CategoryBaseModel baseObject)
         {
-            string temp = string.Empty;
+            string uri = string.Empty;
 
             if (!string.IsNullOrEmpty(baseObject.SeoUri))
             {
                 // A set SeoUri skips both title and code.
-                temp = baseObject.SeoUri.ToLower();
+                uri = baseObject.SeoUri.ToLower();
             }
             else
             {
                 if (baseObject is ITitleEntity && !string.IsNullOrEmpty(baseObject.Title))
                 {
-                    temp = Utils.ConvertToUrl(NewsHelper.StripHtml(baseObject.Title)).ToLower();
+                    uri = Utils.ConvertToUrl(NewsHelper.StripHtml(baseObject.Title)).ToLower();
                 }
                 // This runs after the title branch, so when both are set the code replaces the
                 // title-based path.
                 if (baseObject is ICodeEntity && !string.IsNullOrEmpty(baseObject.Code))
                 {
-                    temp = Utils.ConvertToUrl(NewsHelper.StripHtml(baseObject.Code)).ToLower();
+                    uri = Utils.ConvertToUrl(NewsHelper.StripHtml(baseObject.Code)).ToLower();
                 }
             }
 
             // With neither SeoUri, title nor code, the path becomes "/" and then "/.html" under
             // the default extension.
-            if (!temp.StartsWith("/"))
+            if (!uri.StartsWith("/"))
             {
-                temp = "/" + temp;
+                uri = "/" + uri;
             }
 
             // A missing or empty setting falls back to "html".
@@ -55,12 +55,12 @@ namespace GALREVAN.PortalMng.Business
             }
 
             // The check is case-sensitive, so "/x.HTML" would still get ".html" appended.
-            if (!temp.EndsWith("." + extension))
+            if (!uri.EndsWith("." + extension))
             {
-                temp = temp + "." + extension;
+                uri = uri + "." + extension;
             }
 
-            return temp;
+            return uri;
         }
     }
 }
