@@ -63,9 +63,9 @@ public class PortalArticleService : IPortalArticleService
 
         if (matches.Count > 0)
         {
-            foreach (var match in matches)
+            foreach (Match match in matches)
             {
-                string moduleId = ((System.Text.RegularExpressions.Match)match).Groups[1].Value;
+                string moduleId = match.Groups[1].Value;
                 // The capture allows any run of hex digits and hyphens, so a badly formed id makes
                 // this Guid constructor throw outside the try block and fail the whole call.
                 moduleIds.Add(new Guid(moduleId));
@@ -253,8 +253,7 @@ public class PortalArticleService : IPortalArticleService
             Type = queryModel.Type,
             Types = queryModel.Types,
         };
-        var pagination = await _articleService.GetAllAsync(applicationId, articleQueryModel);
-        return pagination;
+        return await _articleService.GetAllAsync(applicationId, articleQueryModel);
     }
     /// <summary>
     /// Gets the articles by category async.
