@@ -23,13 +23,13 @@ var articleUrlGenerator = new ArticleUrlGenerator(urlMngService, configuration);
 var categoryUrlGenerator = new CategoryUrlGenerator(urlMngService, configuration);
 var app = Guid.NewGuid();
 
-// J1, J2: addresses.
-Console.WriteLine("J1 title:     " + articleUrlGenerator.GenerateUri("news-article", new ArticleBaseModel { Title = "<b>Tin tức Đà Nẵng</b> hôm nay" }));
-Console.WriteLine("J1 SeoUri:    " + articleUrlGenerator.GenerateUri("news-article", new ArticleBaseModel { Title = "Tin nhanh", SeoUri = "/Tin-Nhanh.html" }));
-Console.WriteLine("J1 htm:       " + new ArticleUrlGenerator(urlMngService, htmConfiguration).GenerateUri("news-article", new ArticleBaseModel { Title = "Tin tức Đà Nẵng" }));
-Console.WriteLine("J2 code:      " + categoryUrlGenerator.GenerateUri("news-category", new CategoryBaseModel { Title = "Thời sự", Code = "Thoi-Su-Trong-Nuoc" }));
+// Article and category addresses.
+Console.WriteLine("article title:   " + articleUrlGenerator.GenerateUri("news-article", new ArticleBaseModel { Title = "<b>Tin tức Đà Nẵng</b> hôm nay" }));
+Console.WriteLine("article SeoUri:  " + articleUrlGenerator.GenerateUri("news-article", new ArticleBaseModel { Title = "Tin nhanh", SeoUri = "/Tin-Nhanh.html" }));
+Console.WriteLine("article htm:     " + new ArticleUrlGenerator(urlMngService, htmConfiguration).GenerateUri("news-article", new ArticleBaseModel { Title = "Tin tức Đà Nẵng" }));
+Console.WriteLine("category code:   " + categoryUrlGenerator.GenerateUri("news-category", new CategoryBaseModel { Title = "Thời sự", Code = "Thoi-Su-Trong-Nuoc" }));
 
-// J3, J4: the news module saves an article and a category through the current hooks.
+// The news module saves an article and a category through the current hooks.
 IInterceptor[] beforeSaved = { new ArticleGenerateSeoBeforeSavedInterceptor(articleUrlGenerator), new CategoryGenerateGenerateSeoBeforeSavedInterceptor(categoryUrlGenerator) };
 IInterceptor[] afterSaved = { new ArticleUrlInterceptor(articleUrlGenerator, urlMngService), new CategoryUrlInterceptor(categoryUrlGenerator, urlMngService) };
 var article = new ArticleBaseModel { Id = Guid.NewGuid(), Title = "Bão số 3 đổ bộ" };
@@ -38,10 +38,10 @@ foreach (var saved in new object[] { article, category })
 {
     await SaveAsync(app, saved, beforeSaved, afterSaved);
 }
-await PrintRecordedAsync("J3 article:   ", article.SeoUri);
-await PrintRecordedAsync("J4 category:  ", category.SeoUri);
+await PrintRecordedAsync("saved article:   ", article.SeoUri);
+await PrintRecordedAsync("saved category:  ", category.SeoUri);
 
-// J5: the older after-saved hooks, with the base generator's rule.
+// The older after-saved hooks, with the base generator's rule.
 var olderArticleUrlGenerator = new Older.ArticleUrlGenerator(urlMngService);
 var olderCategoryUrlGenerator = new Older.CategoryUrlGenerator(urlMngService);
 IInterceptor[] olderAfterSaved = { new Older.ArticleUrlInterceptor(olderArticleUrlGenerator, urlMngService), new Older.CategoryUrlInterceptor(olderCategoryUrlGenerator, urlMngService) };
@@ -49,22 +49,22 @@ var olderArticle = new ArticleResponseModel { Id = Guid.NewGuid(), Title = "Bài
 var olderCategory = new CategoryResponseModel { Id = Guid.NewGuid(), Title = "Chủ đề cũ" };
 await SaveAsync(app, olderArticle, Array.Empty<IInterceptor>(), olderAfterSaved);
 await SaveAsync(app, olderCategory, Array.Empty<IInterceptor>(), olderAfterSaved);
-await PrintRecordedAsync("J5 article:   ", olderArticleUrlGenerator.GenerateUri("Article", olderArticle));
-await PrintRecordedAsync("J5 category:  ", olderCategoryUrlGenerator.GenerateUri("Category", olderCategory));
+await PrintRecordedAsync("older article:   ", olderArticleUrlGenerator.GenerateUri("Article", olderArticle));
+await PrintRecordedAsync("older category:  ", olderCategoryUrlGenerator.GenerateUri("Category", olderCategory));
 
-// J6: default pages, recorded the way the URL hook records an article.
+// Default pages, recorded the way the URL hook records an article.
 await RecordPageAsync("/default_article");
 await RecordPageAsync("/trang-bai-viet-rieng");
 await RecordPageAsync("/default_category");
 await RecordPageAsync("/default_category_level2");
 var webPortalSetting = new WebPortalSetting();
 var portalSetting = new GALREVAN.PortalMng.Business.PortalSetting();
-Console.WriteLine($"J6 web:       article {await webPortalSetting.GetDefaultArticlePageId(app, urlMngService)}, own article {await webPortalSetting.GetDefaultArticlePageId(app, urlMngService, "/trang-bai-viet-rieng")}");
-Console.WriteLine($"              category {await webPortalSetting.GetDefaultCategoryPageId(app, urlMngService)}, level 2 {await webPortalSetting.GetDefaultCategoryLevel2PageId(app, urlMngService)}");
-Console.WriteLine($"J6 older:     article {await portalSetting.GetDefaultArticlePageId(app, urlMngService)}, category {await portalSetting.GetDefaultCategoryPageId(app, urlMngService)}, level 2 {await portalSetting.GetDefaultCategoryLevel2PageId(app, urlMngService)}");
-Console.WriteLine($"J6 no pages:  {(await webPortalSetting.GetDefaultArticlePageId(Guid.NewGuid(), urlMngService))?.ToString() ?? "null"}");
+Console.WriteLine($"web setting:     article {await webPortalSetting.GetDefaultArticlePageId(app, urlMngService)}, own article {await webPortalSetting.GetDefaultArticlePageId(app, urlMngService, "/trang-bai-viet-rieng")}");
+Console.WriteLine($"                 category {await webPortalSetting.GetDefaultCategoryPageId(app, urlMngService)}, level 2 {await webPortalSetting.GetDefaultCategoryLevel2PageId(app, urlMngService)}");
+Console.WriteLine($"older setting:   article {await portalSetting.GetDefaultArticlePageId(app, urlMngService)}, category {await portalSetting.GetDefaultCategoryPageId(app, urlMngService)}, level 2 {await portalSetting.GetDefaultCategoryLevel2PageId(app, urlMngService)}");
+Console.WriteLine($"no pages:        {(await webPortalSetting.GetDefaultArticlePageId(Guid.NewGuid(), urlMngService))?.ToString() ?? "null"}");
 
-// J7, J8: published articles in two categories, one of them in both.
+// Published articles in two categories, one of them in both.
 var articleService = new ArticleService();
 var relations = new ArticleCategoryRelationRepository();
 var moduleContents = new ModuleContentService();
@@ -88,16 +88,16 @@ withModule.ArticleContent = $"<p>Mời bạn bình chọn</p><module-id hidden=\
 SeedArticle("Bài chưa đăng", false, currentAffairs);
 var portalArticleService = new PortalArticleService(relations, articleService, moduleContents, moduleDefinitions);
 var portalArticle = await portalArticleService.FindPortalArticleAsync(app, withModule.Id, false);
-Console.WriteLine("J7 modules:   " + string.Join(", ", portalArticle.ModulesInfo.Select(x => $"{x.ModuleCode} {x.Id}")));
-Console.WriteLine("J7 article:   " + (await portalArticleService.FindArticleAsync(app, first.Id, false)).Title);
+Console.WriteLine("modules:         " + string.Join(", ", portalArticle.ModulesInfo.Select(x => $"{x.ModuleCode} {x.Id}")));
+Console.WriteLine("article:         " + (await portalArticleService.FindArticleAsync(app, first.Id, false)).Title);
 var query = new PublishedArticleQueryModel();
 var bothCategories = new[] { currentAffairs.Id, sport.Id };
-Console.WriteLine($"J8 counts:    all {await portalArticleService.CountArticlesAsync(app, query)}, {currentAffairs.Title} {await portalArticleService.CountArticlesByCategoryAsync(app, currentAffairs.Id, query)}, both {await portalArticleService.CountArticlesByCategoriesAsync(app, bothCategories, query)}");
-Console.WriteLine("J8 list:      " + string.Join(", ", (await portalArticleService.GetArticlesAsync(app, query)).Select(x => x.Title)));
-Console.WriteLine("J8 page:      total " + (await portalArticleService.GetArticlesPaginationAsync(app, new PublishedArticleQueryModel { CurrentPage = 1, PageSize = 2 })).TotalRecords);
-Console.WriteLine("J8 both:      " + string.Join(", ", (await portalArticleService.GetArticlesByCategoriesAsync(app, bothCategories, query)).Select(x => x.Title)));
+Console.WriteLine($"counts:          all {await portalArticleService.CountArticlesAsync(app, query)}, {currentAffairs.Title} {await portalArticleService.CountArticlesByCategoryAsync(app, currentAffairs.Id, query)}, both {await portalArticleService.CountArticlesByCategoriesAsync(app, bothCategories, query)}");
+Console.WriteLine("list:            " + string.Join(", ", (await portalArticleService.GetArticlesAsync(app, query)).Select(x => x.Title)));
+Console.WriteLine("first page:      total " + (await portalArticleService.GetArticlesPaginationAsync(app, new PublishedArticleQueryModel { CurrentPage = 1, PageSize = 2 })).TotalRecords);
+Console.WriteLine("in both:         " + string.Join(", ", (await portalArticleService.GetArticlesByCategoriesAsync(app, bothCategories, query)).Select(x => x.Title)));
 
-// J9: navigation menus, from both copies of the service.
+// Navigation menus, from both copies of the service.
 var navigationService = new NavigationService();
 navigationService.Add(app, new NavigationEntity { Name = "Trang chủ", Type = "main", IsPublish = true });
 navigationService.Add(app, new NavigationEntity { Name = "Bầu cử 2019", Type = "main", IsPublish = true, PublishStartDate = new DateTime(2019, 1, 1), PublishEndDate = new DateTime(2019, 12, 31) });
@@ -106,17 +106,17 @@ navigationService.Add(app, new NavigationEntity { Name = "Liên hệ", Type = "f
 IPortalNavigationService[] navigations = { new GALREVAN.PortalMng.Business.PortalNavigationService(navigationService), new GALREVAN.PortalMng.Business.Portal.PortalNavigationService(navigationService) };
 foreach (var navigation in navigations)
 {
-    Console.WriteLine($"J9 {navigation.GetType().FullName} main: " + string.Join(", ", (await navigation.GetNavigationsAsync(app, "main")).Select(x => x.Name)));
+    Console.WriteLine($"{navigation.GetType().FullName} main: " + string.Join(", ", (await navigation.GetNavigationsAsync(app, "main")).Select(x => x.Name)));
 }
 var pastDay = new DateTime(2019, 6, 1);
-Console.WriteLine("J9 on 2019-06-01 main: " + string.Join(", ", (await navigations[0].GetNavigationsAsync(app, "main", pastDay, pastDay)).Select(x => x.Name)));
+Console.WriteLine("on 2019-06-01 main: " + string.Join(", ", (await navigations[0].GetNavigationsAsync(app, "main", pastDay, pastDay)).Select(x => x.Name)));
 
-// J10: category lookups.
+// Category lookups.
 var portalCategoryService = new PortalCategoryService(relations, categoryService);
-Console.WriteLine("J10 find:     " + (await portalCategoryService.FindCategoryAsync(app, sport.Id)).Title);
-Console.WriteLine("J10 published: " + string.Join(", ", (await portalCategoryService.GetPublishedCategoriesAsync(app, new CategoryQueryModel { CurrentPage = 1, PageSize = 10 })).Content.Select(x => x.Title)));
-Console.WriteLine("J10 children: " + string.Join(", ", (await portalCategoryService.GetSubCategoryAsync(app, newsCategory.Id)).Select(x => x.Title)));
-Console.WriteLine("J10 by article: " + string.Join(", ", (await portalCategoryService.GetCategoriesByArticleAsync(app, shared.Id, new ArticleObjectRelationQueryModel())).Select(x => x.Title)));
+Console.WriteLine("category:        " + (await portalCategoryService.FindCategoryAsync(app, sport.Id)).Title);
+Console.WriteLine("published:       " + string.Join(", ", (await portalCategoryService.GetPublishedCategoriesAsync(app, new CategoryQueryModel { CurrentPage = 1, PageSize = 10 })).Content.Select(x => x.Title)));
+Console.WriteLine("children:        " + string.Join(", ", (await portalCategoryService.GetSubCategoryAsync(app, newsCategory.Id)).Select(x => x.Title)));
+Console.WriteLine("by article:      " + string.Join(", ", (await portalCategoryService.GetCategoriesByArticleAsync(app, shared.Id, new ArticleObjectRelationQueryModel())).Select(x => x.Title)));
 
 // The news module's save: before-saved hooks, the save, after-saved hooks, each lowest Order first.
 static async Task SaveAsync(Guid applicationId, object item, IEnumerable<IInterceptor> before, IEnumerable<IInterceptor> after)
@@ -142,7 +142,7 @@ async Task RecordPageAsync(string uri)
 {
     var pageId = Guid.NewGuid();
     await urlMngService.SaveAsync(app, new UrlEntity { Uri = uri, RelatedObj = new UrlRelatedObject { ObjectType = "page", ObjectId = pageId.ToString() } });
-    Console.WriteLine($"J6 page:      {uri} {pageId}");
+    Console.WriteLine($"page:            {uri} {pageId}");
 }
 
 ArticleResponseModel SeedArticle(string title, bool isPublish, params CategoryResponseModel[] categories)
